@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+using System.Diagnostics;
+
+namespace VideoConverter
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Process.Start("http://updates.example/download_update.php?src=opn");
+			
+            bool b;
+            Mutex m = new Mutex(true, "RenraTra", out b);
+            if (b)
+            {
+                Application.EnableVisualStyles();
+                Application.SetCompatibleTextRenderingDefault(false);
+                Application.Run(new MainScreen());
+                m.ReleaseMutex();
+            }
+            else
+            {
+                MessageBox.Show("This program is alreay running.", "RenraTra");
+            }
+        }
+    }
+}
