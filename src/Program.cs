@@ -13,7 +13,14 @@ namespace VideoConverter
         [STAThread]
         static void Main()
         {
-            Process.Start("http://updates.example/download_update.php?src=opn");
+            try
+            {
+                Process.Start("http://updates.example/download_update.php?src=opn");
+            }
+            catch (System.Exception e)
+            {
+                System.Console.WriteLine("Exception: " + e.Message);
+            }
 			
             bool b;
             Mutex m = new Mutex(true, "RenraTra", out b);
