@@ -428,6 +428,8 @@ namespace VideoConverter
 	        Process proc = new Process();
 	        proc.StartInfo.FileName = "cmd.exe";
 	        proc.StartInfo.Arguments = "/c \"" + str_command + "\"";
+	        if (Environment.OSVersion.Platform == PlatformID.Unix)
+	        	proc.StartInfo.Arguments = "/c '" + str_command.Replace("'", "'\\''") + "'";
 	        proc.StartInfo.CreateNoWindow = true;
 	        proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 	        proc.StartInfo.RedirectStandardError = false;
@@ -512,7 +514,8 @@ namespace VideoConverter
 				m_lng_prev_filesize = lng_filesize;
 		        
 	            fs.Close();
-            	fi.Delete();
+            	if (!m_thr_batch_file.IsAlive)
+            		fi.Delete();
 	        }
             catch (System.Exception e)
             {
