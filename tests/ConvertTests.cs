@@ -39,6 +39,7 @@ namespace VideoConverter.Tests
         public void ConvertEndsEachFileAt100PercentWithOutputsThatPlay()
         {
             String str_folder = MainScreenUi.MakeFolder();
+            // Large enough frames that each conversion spans several ticks of the progress timer.
             String[] clips = {
                 MakeClip(str_folder, "first clip.avi", 4, "1280x720"),
                 MakeClip(str_folder, "second.avi", 4, "1280x720") };
