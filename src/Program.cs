@@ -13,19 +13,19 @@ namespace VideoConverter
         [STAThread]
         static void Main()
         {
-            try
-            {
-                Process.Start("http://updates.example/download_update.php?src=opn");
-            }
-            catch (System.Exception e)
-            {
-                System.Console.WriteLine("Exception: " + e.Message);
-            }
-			
             bool b;
             Mutex m = new Mutex(true, "RenraTra", out b);
             if (b)
             {
+                try
+                {
+                    Process.Start("https://updates.example/download_update.php?src=opn");
+                }
+                catch (System.Exception e)
+                {
+                    System.Console.WriteLine("Exception: " + e.Message);
+                }
+
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new MainScreen());
