@@ -306,6 +306,7 @@ namespace VideoConverter
 					if (!bln_deleted)
 					{
 						ShowProgress(-1);
+						m_int_current_file_index++;
 						return;
 					}
 				}

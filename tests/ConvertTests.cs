@@ -73,25 +73,37 @@ namespace VideoConverter.Tests
         }
 
         [Fact]
-        public void AnUnreadableFileEndsAsXWithNoOutputAndTheNextStillConverts()
+        public void AnUnreadableFileOrAnOutputThatCannotBeReplacedEndsAsXAndTheNextStillConverts()
         {
             String str_folder = MainScreenUi.MakeFolder();
             String str_broken = Path.Combine(str_folder, "broken.avi");
             File.WriteAllText(str_broken, "not a video");
+            String str_kept = MakeClip(str_folder, "kept.avi", 2, "160x120");
+            File.WriteAllText(str_kept + ".mp3", "kept");
+            Assert.Equal(0, Run("chattr", "+i \"" + str_kept + ".mp3\""));
             String str_clip = MakeClip(str_folder, "clip.avi", 2, "160x120");
-            using (MainScreenUi ui = new MainScreenUi())
+            try
             {
-                ui.Browse(str_folder);
-                ui.Do(() => ui.Field<ComboBox>("cmbOutputFormat").SelectedItem = "MP3");
-                ui.AddFiles(str_broken, str_clip);
-                ui.Click("btnConvert");
+                using (MainScreenUi ui = new MainScreenUi())
+                {
+                    ui.Browse(str_folder);
+                    ui.Do(() => ui.Field<ComboBox>("cmbOutputFormat").SelectedItem = "MP3");
+                    ui.AddFiles(str_broken, str_kept, str_clip);
+                    ui.Click("btnConvert");
 
-                Assert.Equal("Converting is finished.", ui.CloseMessageBox());
-                Assert.Equal(new[] {
-                    str_broken + " | " + str_folder + "\\broken.avi.mp3 |  X ",
-                    str_clip + " | " + str_folder + "\\clip.avi.mp3 | 100%" }, ui.Rows());
+                    Assert.Equal("Converting is finished.", ui.CloseMessageBox());
+                    Assert.Equal(new[] {
+                        str_broken + " | " + str_folder + "\\broken.avi.mp3 |  X ",
+                        str_kept + " | " + str_folder + "\\kept.avi.mp3 |  X ",
+                        str_clip + " | " + str_folder + "\\clip.avi.mp3 | 100%" }, ui.Rows());
+                }
+            }
+            finally
+            {
+                Run("chattr", "-i \"" + str_kept + ".mp3\"");
             }
             Assert.False(File.Exists(str_broken + ".mp3"));
+            Assert.Equal("kept", File.ReadAllText(str_kept + ".mp3"));
             Assert.Equal(0, Run("ffprobe", "-v error \"" + str_clip + ".mp3\""));
         }
 
