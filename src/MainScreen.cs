@@ -152,17 +152,24 @@ namespace VideoConverter
         
         private void btnCheckForUpdate_Click(object sender, EventArgs e)
         {
-        	WebRequest req = WebRequest.Create("http://updates.example/vcheck.php?v=" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
-            req.Credentials = CredentialCache.DefaultCredentials;
-            WebResponse resp = req.GetResponse();
-            Console.WriteLine(((HttpWebResponse)resp).StatusDescription);
-            Stream dataStream = resp.GetResponseStream();
-            StreamReader reader = new StreamReader (dataStream);
-            String responseFromServer = reader.ReadToEnd ();
-            Console.WriteLine(responseFromServer);
-            DialogResult result = BetterDialog.ShowDialog("Update", responseFromServer);
-            reader.Close ();
-            resp.Close ();
+        	try
+        	{
+        		WebRequest req = WebRequest.Create("http://updates.example/vcheck.php?v=" + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
+        		req.Credentials = CredentialCache.DefaultCredentials;
+        		WebResponse resp = req.GetResponse();
+        		Console.WriteLine(((HttpWebResponse)resp).StatusDescription);
+        		Stream dataStream = resp.GetResponseStream();
+        		StreamReader reader = new StreamReader (dataStream);
+        		String responseFromServer = reader.ReadToEnd ();
+        		Console.WriteLine(responseFromServer);
+        		DialogResult result = BetterDialog.ShowDialog("Update", responseFromServer);
+        		reader.Close ();
+        		resp.Close ();
+        	}
+        	catch (System.Exception ex)
+        	{
+        		MessageBox.Show("Cannot check for update.\n\nReported error: " + ex.Message);
+        	}
         }
 
         private void btnConvert_Click(object sender, EventArgs e)

@@ -72,6 +72,12 @@ namespace VideoConverter.Tests
 
                 String[] same = CheckForUpdate(ui, int_port, str_version);
                 Assert.Equal(new[] { "Update", "You have the latest version, " + str_version + "." }, same);
+
+                // The stand-in has stopped: the program says it cannot check and goes on.
+                IAsyncResult click = ui.Click("btnCheckForUpdate");
+                Assert.StartsWith("Cannot check for update.", ui.CloseMessageBox());
+                ui.Screen.EndInvoke(click);
+                Assert.True(ui.Do(() => ui.Screen.Visible));
             }
         }
     }
