@@ -447,15 +447,17 @@ namespace VideoConverter
 	        proc.Start();
             
         	proc.WaitForExit();
+        	proc.Close();
 		}
 
         private int GetDurationInfo(String str_filename)
         {
         	int ret = 0;
+        	FileStream fs = null;
         	try
         	{
 				FileInfo fi = new FileInfo(str_filename);
-				FileStream fs = fi.Open (FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+				fs = fi.Open (FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 StreamReader text_read = new StreamReader(fs);
 
                 String str_all = text_read.ReadToEnd();
@@ -479,6 +481,8 @@ namespace VideoConverter
         	}
         	finally
         	{
+        		if (fs != null)
+        			fs.Close();
         	}
         	
         	return ret;
@@ -487,11 +491,12 @@ namespace VideoConverter
         private int GetCurTimeInfo(String str_filename)
         {
         	int ret = 0;
+        	FileStream fs = null;
 
 			try
 			{
 	            FileInfo fi = new FileInfo(str_filename);
-	            FileStream fs = fi.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+	            fs = fi.Open(FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
 				long lng_filesize = fi.Length;
             	
@@ -531,6 +536,8 @@ namespace VideoConverter
             }
             finally
             {
+            	if (fs != null)
+            		fs.Close();
             }
             
             return ret;
