@@ -516,7 +516,7 @@ namespace VideoConverter
 		                {
 		                	String str_value = str_each.Substring (nTimeIndex + 5, nBitrateIndex - nTimeIndex - 6);
 
-		                    ret = (int)(Single.Parse(str_value));
+		                    ret = (int)(Single.Parse(str_value, System.Globalization.CultureInfo.InvariantCulture));
 		                    str_each = text_read.ReadLine();
 		                }
 		            }
