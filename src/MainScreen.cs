@@ -207,7 +207,7 @@ namespace VideoConverter
         	
         	DeleteFile(m_str_log_file);
         	
-        	EnableControlsForCoverting(false);
+        	EnableControlsForConverting(false);
         	ShowProgress(0);
         }
 
@@ -289,7 +289,7 @@ namespace VideoConverter
             		tmrProgress.Stop();
             		
             		MessageBox.Show("Converting is finished.", "RenraTra");
-					EnableControlsForCoverting(false);
+					EnableControlsForConverting(false);
             		return;
             	}            	
             	
@@ -338,7 +338,7 @@ namespace VideoConverter
 	            
 	            m_bln_next_file = false;
 
-	            EnableControlsForCoverting(true);
+	            EnableControlsForConverting(true);
 	            
 				tmrProgress.Start();
 				
@@ -375,15 +375,15 @@ namespace VideoConverter
             }
         }
 
-        private String MakeToOutputFileName(String str_output_base_dir, String str_input_filename, String str_output_extensioin)
+        private String MakeToOutputFileName(String str_output_base_dir, String str_input_filename, String str_output_extension)
         {
         	String str_new_fname = str_output_base_dir + "\\" + Path.GetFileName(str_input_filename);
         	str_new_fname = str_new_fname.Replace("\\\\", "\\");
         	
-        	if (str_output_extensioin.Length == 0)
+        	if (str_output_extension.Length == 0)
         		return str_new_fname;
         	else
-        		return str_new_fname + "." + str_output_extensioin;
+        		return str_new_fname + "." + str_output_extension;
 		}
 
 		private void RefreshOutputFileList()
@@ -420,7 +420,7 @@ namespace VideoConverter
         	return false;
 		}
 
-        private void EnableControlsForCoverting(bool bln_enable)
+        private void EnableControlsForConverting(bool bln_enable)
         {
 			btnAddFiles.Enabled = !bln_enable;
 	        btnRemoveFiles.Enabled = !bln_enable;
