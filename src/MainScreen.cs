@@ -198,7 +198,7 @@ namespace VideoConverter
         	tmrProgress.Stop();
         	tmrFileIndicator.Stop();
         	
-        	CloseStatus();
+        	KillFFmpeg();
         	if (m_thr_batch_file != null && m_thr_batch_file.IsAlive)
         		m_thr_batch_file.Join();
 
@@ -245,7 +245,7 @@ namespace VideoConverter
 			if (m_thr_batch_file != null && !m_thr_batch_file.IsAlive)
 			{
 				tmrProgress.Stop();
-				CloseStatus();
+				KillFFmpeg();
 
 				if (m_int_total_duration == 0 || m_int_cur_times < m_int_total_duration)
 	            {
@@ -300,7 +300,7 @@ namespace VideoConverter
 				m_str_cur_input_filename = lvi.SubItems[0].Text;
 				m_str_cur_output_filename = lvi.SubItems[1].Text;
 
-				CloseStatus();
+				KillFFmpeg();
 				
 				bool bln_exist = File.Exists(m_str_cur_output_filename);
 
@@ -558,7 +558,7 @@ namespace VideoConverter
             }
         }
 
-        private void CloseStatus()
+        private void KillFFmpeg()
         {
         	RunBatchCommand("taskkill /F /IM \"" + m_str_ffmpeg_filename + "\"");
         }
