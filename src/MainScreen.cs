@@ -162,7 +162,7 @@ namespace VideoConverter
         		StreamReader reader = new StreamReader (dataStream);
         		String responseFromServer = reader.ReadToEnd ();
         		Console.WriteLine(responseFromServer);
-        		DialogResult result = BetterDialog.ShowDialog("Update", responseFromServer);
+        		BetterDialog.ShowDialog("Update", responseFromServer);
         		reader.Close ();
         		resp.Close ();
         	}
@@ -306,9 +306,8 @@ namespace VideoConverter
 
 				if (bln_exist)
 				{
-            		bool bln_deleted = true;
             		DeleteFile(m_str_cur_output_filename);
-            		bln_deleted = !File.Exists(m_str_cur_output_filename);
+            		bool bln_deleted = !File.Exists(m_str_cur_output_filename);
 
 					if (!bln_deleted)
 					{
@@ -318,7 +317,7 @@ namespace VideoConverter
 					}
 				}
 	            
-				String str_cmd = "";
+				String str_cmd;
 	            bool bln_audio_copy = false;
 	            
 	            if (Path.GetExtension(m_str_cur_output_filename).ToUpper() == ".MP3")
@@ -343,7 +342,7 @@ namespace VideoConverter
 				tmrProgress.Start();
 				
             	m_thr_batch_file = new Thread(ThreadRunningBatch);
-				m_thr_batch_file.Start((Object)str_cmd);
+				m_thr_batch_file.Start(str_cmd);
             }
         }
 
@@ -471,7 +470,7 @@ namespace VideoConverter
                 int min = int.Parse(parts[1]);
                 int se  = int.Parse(parts[2]);
 
-                ret = ((int)h * 60 + (int)min) * 60 + (int)se;
+                ret = (h * 60 + min) * 60 + se;
 
                 text_read.Close();
         	}
@@ -553,9 +552,6 @@ namespace VideoConverter
             {
                 System.Console.WriteLine("Exception: " + e.Message);
             }
-            finally
-            {
-            }
         }
 
         private void KillFFmpeg()
@@ -565,8 +561,7 @@ namespace VideoConverter
         
         private void ThreadRunningBatch(Object obj)
 		{
-			String str_cmd = (String)obj;
-			RunBatchCommand(str_cmd);
+			RunBatchCommand((String)obj);
 		}        
     }
 }
