@@ -13,9 +13,9 @@ namespace VideoConverter
         [STAThread]
         static void Main()
         {
-            bool b;
-            Mutex m = new Mutex(true, "RenraTra", out b);
-            if (b)
+            bool bln_created_new;
+            Mutex mutex = new Mutex(true, "RenraTra", out bln_created_new);
+            if (bln_created_new)
             {
                 try
                 {
@@ -29,7 +29,7 @@ namespace VideoConverter
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new MainScreen());
-                m.ReleaseMutex();
+                mutex.ReleaseMutex();
             }
             else
             {
